@@ -1,6 +1,5 @@
-// A plain stand-in of the Unity engine, not the engine: only the members that the game's scripts call.
-// It has no rendering, physics, sound or input of its own: a host sends the taps, drags and triggers
-// with SendMessage and plays the frames with Time.Step.
+// A plain stand-in of the Unity engine, not the engine: the members the game's scripts call, with no
+// rendering, physics, sound or input. A host sends input with SendMessage and plays frames with Time.Step.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,33 +10,19 @@ namespace UnityEngine.UI { }
 namespace UnityEngine {
 
 public class Object {
-	internal static List<Object> destroyed = new List<Object>();
+	internal static List<Object> destroyed = new();
 	public virtual string name { get; set; }
 
 	public static void Destroy(Object obj){
 		if(obj != null) destroyed.Add(obj);
 	}
 
-	public static Object Instantiate(Object original){
-		return new GameObject(original.name + "(Clone)");
-	}
-
-	internal static void EndFrame(){
-		foreach(Object obj in destroyed){
-			if(obj is GameObject g){
-				g.transform.parent = null;
-				g.Leave();
-			}else if(obj is Component c){
-				c.gameObject.components.Remove(c);
-			}
-		}
-		destroyed.Clear();
-	}
+	public static Object Instantiate(Object original) => new GameObject(original.name + "(Clone)");
 }
 
 public class GameObject : Object {
-	internal static List<GameObject> scene = new List<GameObject>();
-	internal List<Component> components = new List<Component>();
+	internal static List<GameObject> scene = new();
+	internal List<Component> components = new();
 	public string tag = "Untagged";
 	public bool activeSelf { get; private set; } = true;
 	public Transform transform;
@@ -55,23 +40,14 @@ public class GameObject : Object {
 		foreach(Transform child in transform.children) child.gameObject.Leave();
 	}
 
-	public void SetActive(bool value){
-		activeSelf = value;
-	}
+	public void SetActive(bool value) => activeSelf = value;
+	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+	public static GameObject Find(string name) => scene.FirstOrDefault(g => g.name == name && g.active);
 
 	public T AddComponent<T>() where T : Component, new(){
-		T component = new T();
-		component.gameObject = this;
+		T component = new T{ gameObject = this };
 		components.Add(component);
 		return component;
-	}
-
-	public T GetComponent<T>(){
-		return components.OfType<T>().FirstOrDefault();
-	}
-
-	public static GameObject Find(string name){
-		return scene.FirstOrDefault(g => g.name == name && g.active);
 	}
 
 	public void SendMessage(string methodName, object value = null){
@@ -84,29 +60,26 @@ public class Component : Object {
 	public Transform transform => gameObject.transform;
 	public string tag => gameObject.tag;
 	public override string name { get => gameObject.name; set => gameObject.name = value; }
-
-	public T GetComponent<T>(){
-		return gameObject.GetComponent<T>();
-	}
+	public T GetComponent<T>() => gameObject.GetComponent<T>();
 }
 
 public class Transform : Component {
 	Vector3 pos;
 	Transform parentTransform;
-	internal List<Transform> children = new List<Transform>();
-	public Vector3 localScale = new Vector3(1, 1, 1);
+	internal List<Transform> children = new();
+	public Vector3 localScale = new(1, 1, 1);
 	public int childCount => children.Count;
 
 	public Vector3 position {
-		get { return pos; }
+		get => pos;
 		set {
-			foreach(Transform child in children) child.position = new Vector3(child.pos.x + value.x - pos.x, child.pos.y + value.y - pos.y, child.pos.z + value.z - pos.z);
+			foreach(Transform child in children) child.position = new(child.pos.x + value.x - pos.x, child.pos.y + value.y - pos.y, child.pos.z + value.z - pos.z);
 			pos = value;
 		}
 	}
 
 	public Transform parent {
-		get { return parentTransform; }
+		get => parentTransform;
 		set {
 			parentTransform?.children.Remove(this);
 			parentTransform = value;
@@ -121,15 +94,13 @@ public class Behaviour : Component {
 
 public class MonoBehaviour : Behaviour {
 	internal bool started;
-	internal List<(IEnumerator routine, float until)> routines = new List<(IEnumerator, float)>();
+	internal List<(IEnumerator routine, float until)> routines = new();
 
 	public void StartCoroutine(IEnumerator routine){
 		if(routine.MoveNext()) routines.Add((routine, Time.time + ((WaitForSeconds)routine.Current).seconds));
 	}
 
-	public void StartCoroutine(string methodName){
-		StartCoroutine((IEnumerator)Call(methodName, null));
-	}
+	public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName, null));
 
 	internal object Call(string methodName, object value){
 		MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -139,44 +110,23 @@ public class MonoBehaviour : Behaviour {
 
 public class WaitForSeconds {
 	internal float seconds;
-
-	public WaitForSeconds(float seconds){
-		this.seconds = seconds;
-	}
+	public WaitForSeconds(float seconds) => this.seconds = seconds;
 }
 
 public struct Vector2 {
 	public float x, y;
-
-	public Vector2(float x, float y){
-		this.x = x;
-		this.y = y;
-	}
-
-	public static implicit operator Vector3(Vector2 v){
-		return new Vector3(v.x, v.y);
-	}
+	public Vector2(float x, float y) => (this.x, this.y) = (x, y);
+	public static implicit operator Vector3(Vector2 v) => new(v.x, v.y);
 }
 
 public struct Vector3 {
 	public float x, y, z;
-
-	public Vector3(float x, float y, float z = 0){
-		this.x = x;
-		this.y = y;
-		this.z = z;
-	}
+	public Vector3(float x, float y, float z = 0) => (this.x, this.y, this.z) = (x, y, z);
 }
 
 public struct Color {
 	public float r, g, b, a;
-
-	public Color(float r, float g, float b, float a){
-		this.r = r;
-		this.g = g;
-		this.b = b;
-		this.a = a;
-	}
+	public Color(float r, float g, float b, float a) => (this.r, this.g, this.b, this.a) = (r, g, b, a);
 }
 
 public class Sprite : Object { }
@@ -187,27 +137,22 @@ public class PolygonCollider2D : Collider2D { }
 
 public class SpriteRenderer : Component {
 	public Sprite sprite;
-	public Color color = new Color(1, 1, 1, 1);
+	public Color color = new(1, 1, 1, 1);
 }
 
 public class AudioSource : Behaviour {
 	public bool isPlaying;
-
-	public void Play(){
-		isPlaying = true;
-	}
+	public void Play() => isPlaying = true;
 }
 
 public static class Mathf {
-	public static float Clamp01(float value){
-		return System.Math.Clamp(value, 0f, 1f);
-	}
+	public static float Clamp01(float value) => System.Math.Clamp(value, 0f, 1f);
 }
 
 public static class Resources {
-	// A blank placeholder: the game's prefabs and art are not here.
+	// A blank placeholder: the game's prefabs are not here.
 	public static Object Load(string path){
-		GameObject prefab = new GameObject(path);
+		GameObject prefab = new(path);
 		GameObject.scene.Remove(prefab);
 		return prefab;
 	}
@@ -216,7 +161,7 @@ public static class Resources {
 public static class Application {
 	public static string loadedLevelName;
 
-	// No scenes are here: loading a level empties the scene for the host to build the next one.
+	// No scenes are here: the host builds the next one.
 	public static void LoadLevel(string name){
 		GameObject.scene.Clear();
 		Object.destroyed.Clear();
@@ -229,18 +174,14 @@ public static class Input {
 }
 
 public class Camera {
-	public static Camera main = new Camera();
-
-	public Vector3 ScreenToWorldPoint(Vector3 position){
-		return position;
-	}
+	public static Camera main = new();
+	public Vector3 ScreenToWorldPoint(Vector3 position) => position;
 }
 
 public static class Time {
-	public static float time;
-	public static float deltaTime;
+	public static float time, deltaTime;
 
-	// Not the engine's own: the host plays one frame with it.
+	// Not the engine's own: one frame.
 	public static void Step(float seconds){
 		deltaTime = seconds;
 		time += seconds;
@@ -252,17 +193,23 @@ public static class Time {
 		foreach(MonoBehaviour script in live) script.Call("FixedUpdate", null);
 		foreach(MonoBehaviour script in live) script.Call("Update", null);
 		foreach(MonoBehaviour script in Scripts()){
-			// The small margin keeps float sums of frame times from passing a wait by one frame.
+			// The margin keeps float sums of frame times from passing a wait by one frame.
 			foreach(var waiting in script.routines.Where(r => time + 0.0001f >= r.until).ToList()){
 				script.routines.Remove(waiting);
 				script.StartCoroutine(waiting.routine);
 			}
 		}
-		Object.EndFrame();
+		foreach(Object obj in Object.destroyed){
+			if(obj is GameObject g){
+				g.transform.parent = null;
+				g.Leave();
+			}else if(obj is Component c){
+				c.gameObject.components.Remove(c);
+			}
+		}
+		Object.destroyed.Clear();
 	}
 
-	static List<MonoBehaviour> Scripts(){
-		return GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-	}
+	static List<MonoBehaviour> Scripts() => GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 }
 }
