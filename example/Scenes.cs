@@ -215,7 +215,7 @@ public static class Scenes {
 		return $"alpha {cover.GetComponent<SpriteRenderer>().color.a:0.##}, {before} at 0.78 s, {Application.loadedLevelName} at 0.82 s";
 	}
 
-	public static GameObject New(string name, float x = 0, float y = 0, GameObject parent = null){
+	static GameObject New(string name, float x = 0, float y = 0, GameObject parent = null){
 		GameObject g = new GameObject(name);
 		g.transform.position = new(x, y);
 		g.transform.parent = parent?.transform;
