@@ -147,6 +147,7 @@ public static class Scenes {
 		string sewing = $"hands {sew.RightHand.GetComponent<Animator>().enabled}, sound {sew.GetComponent<AudioSource>().enabled}";
 		for(int i = 0; i < 420; i++) sew.gameObject.SendMessage("OnMouseDrag");
 		sew.gameObject.SendMessage("OnMouseUp");
+		sew.gameObject.SendMessage("OnMouseDrag");
 		return $"{sewing}, Perfect {Perfect()} at scale {sew.ToSew.transform.localScale.x:0.##}, released: hands {sew.LeftHand.GetComponent<Animator>().enabled}, sound {sew.GetComponent<AudioSource>().enabled}";
 	}
 

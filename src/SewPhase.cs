@@ -17,7 +17,7 @@ public bool sew = true;
 		ToSew.transform.localScale = new Vector2(ToSew.transform.localScale.x + 0.01f,ToSew.transform.localScale.x + 0.01f);
 			if(ToSew.transform.localScale.x >= 4){
 			Instantiate(Resources.Load("Perfect"));
-			// Stops further growth until the mouse is released.
+			// Stops further growth, for good.
 			sew = false;
 			this.GetComponent<AudioSource>().enabled = false;
 			LeftHand.GetComponent<Animator>().enabled = false;
@@ -27,8 +27,8 @@ public bool sew = true;
 	}
 
 	void OnMouseUp(){
-	// Releasing re-arms sewing, so a later drag after completion adds more Perfect effects.
-	sew = true;
+	// Releasing re-arms sewing only while ToSew is short of scale 4.
+	sew = ToSew.transform.localScale.x < 4;
 	this.GetComponent<AudioSource>().enabled = false;
 	LeftHand.GetComponent<Animator>().enabled = false;
 	RightHand.GetComponent<Animator>().enabled = false;
