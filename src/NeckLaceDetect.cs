@@ -19,7 +19,7 @@ int count;
 			transform.parent.GetComponent<AudioSource>().enabled = true;
 			Destroy(transform.parent.GetComponent<DragItem>());
 			// Snaps the dragged item to the target, offset by X and Y.
-			transform.parent.transform.position = new Vector2(other.transform.position.x - X,other.transform.position.y - Y);
+			transform.parent.position = new Vector2(other.transform.position.x - X,other.transform.position.y - Y);
 			StartCoroutine(MoveAgain(other));
 			Destroy(other.gameObject);
 			}catch(System.Exception){}

@@ -20,7 +20,7 @@ int count;
 			transform.parent.GetComponent<Animator>().enabled = true;
 			transform.parent.GetComponent<AudioSource>().enabled = true;
 			Destroy(transform.parent.GetComponent<DragItem>());
-			transform.parent.transform.position = new Vector2(other.transform.position.x - X,other.transform.position.y - Y);
+			transform.parent.position = new Vector2(other.transform.position.x - X,other.transform.position.y - Y);
 			// Removing the target's collider stops it from triggering again.
 			Destroy(other.GetComponent<PolygonCollider2D>());
 			other.GetComponent<SpriteRenderer>().sprite = sp1;
@@ -36,7 +36,7 @@ int count;
 			Destroy(transform.parent.GetComponent<DragItem>());
 			// Tag2 targets use a BoxCollider2D rather than a polygon one.
 			Destroy(other.GetComponent<BoxCollider2D>());
-			transform.parent.transform.position = new Vector2(other.transform.position.x - X,other.transform.position.y - Y);
+			transform.parent.position = new Vector2(other.transform.position.x - X,other.transform.position.y - Y);
 			other.GetComponent<SpriteRenderer>().sprite = sp2;
 			StartCoroutine(MoveAgain(other));
 			}catch(System.Exception){}
