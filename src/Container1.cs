@@ -10,6 +10,6 @@ public GameObject HandHolding;
 		TargetPhaseObject.SetActive(true);
 		HandHolding.SetActive(true);
 		// Removes only this script, so later taps do nothing but the object stays.
-		Destroy(this.gameObject.GetComponent<Container1>());
+		Destroy(this);
 	}
 }
