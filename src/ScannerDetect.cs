@@ -43,7 +43,7 @@ bool again = true;
 				GetComponent<AudioSource>().Play();
 				Destroy(transform.parent.GetComponent<DragItem>());
 				transform.parent.position = spawn;
-				StartCoroutine("ReInstance");
+				StartCoroutine("MoveAgain");
 				if(count < 2){
 				// nextObj needs two entries, since the last scan has no next item.
 				nextObj[count].GetComponent<Animator>().enabled = true;
@@ -63,7 +63,7 @@ bool again = true;
 	checkTime = 0;
 	}
 
-	IEnumerator ReInstance(){
+	IEnumerator MoveAgain(){
 		yield return new WaitForSeconds(0.5f);
 		transform.parent.gameObject.AddComponent<DragItem>();
 	}
